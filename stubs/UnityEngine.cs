@@ -339,7 +339,7 @@ namespace UnityEngine {
 		public Vector2 deltaPosition;
 	}
 
-	public enum TouchPhase { Began, Moved }
+	public enum TouchPhase { Moved }
 
 	public enum KeyCode { UpArrow, Escape }
 
@@ -462,7 +462,7 @@ namespace UnityEngine.SceneManagement {
 			}
 			Call ("Update");
 			foreach (Routine routine in routines.ToList ()) {
-				if (routine.frame < frameCount && Time.time >= routine.at && routines.Contains (routine)) {
+				if (routine.frame < frameCount && Time.time >= routine.at) {
 					Advance (routine);
 				}
 			}
