@@ -116,11 +116,11 @@ public class StageTests : Play {
 	[InlineData ("Stage_2", "Restart_Night")]
 	[InlineData ("Stage_3", "Restart_Rain")]
 	public void RestartAtNightOrRainKeepsThePlayerAndShowsNoAd (string stage, string restart) {
-		Open (stage, "click manager OnPause", "click manager " + restart);
+		Open (stage, "click manager levelcomplete");
+		Time.timeScale = 0;
+		Do ("click manager " + restart);
 		Assert.Equal (1, Time.timeScale);
-		Expect ("LoadingImage -pausemenu_panal Play_panal");
-		Do ("click manager OnResume");
-		Expect ("Player");
+		Expect ("LoadingImage -LevelComplete Play_panal Player");
 		Assert.DoesNotContain ("interstitial", log.ToString ());
 		Do ("wait 4.1");
 		Assert.Equal (stage, Scene);
