@@ -156,8 +156,8 @@ public static class Host {
 		levels.Exitpanal = menu.ExitPanel;
 		levels.description = Row ("description", 10);
 		Fill (levels, "load_");
-		garage.trucks = Row ("trucks", 5);
-		garage.truckinfo = Row ("truckinfo", 5);
+		garage.trucks = Row ("trucks", 6);
+		garage.truckinfo = Row ("truckinfo", 6);
 		Fill (garage, "bye", "btn", "money");
 		Place ("RotateCar", true).AddComponent<RotateCar> ();
 		Place ("Rotatecam", true).AddComponent<Rotatecam> ();

@@ -31,14 +31,15 @@ public class MainMenu : MonoBehaviour {
 	public GameObject privacypanal;
 	// Use this for initialization
 	void Start () {
-		// Music and SoundValue are read here, but this code never uses them to set the volume at
-		// start.
 		source = GetComponent<AudioSource> ();
-		// The menu starts with the sound-off button showing, so SoundOn and SoundOff act as a
-		// two-state toggle.
+		// SoundOn and SoundOff act as a two-state toggle. The saved SoundValue (1 when none is
+		// saved) picks the button shown and sets the volume.
 		SoundOn.SetActive (false);
 		ali = PlayerPrefs.GetInt ("Ali");
-		SoundValue = PlayerPrefs.GetInt ("SoundValue");
+		SoundValue = PlayerPrefs.GetInt ("SoundValue", 1);
+		SoundOff.SetActive (SoundValue == 1);
+		SoundOn.SetActive (SoundValue == 0);
+		AudioListener.volume = SoundValue;
 	}
 	
 	// Update is called once per frame

@@ -190,12 +190,14 @@ public class PanalManager : MonoBehaviour {
 			LevelComplete.SetActive (true);
 			Play_panal.SetActive (false);
 			time.enabled = false;
+			player.SetActive (false);
 		} else if (stage == 3) {
 			int score = PlayerPrefs.GetInt ("level");
 			PlayerPrefs.SetInt ("un_lock_Rain", score + 1);
 			LevelComplete.SetActive (true);
 			Play_panal.SetActive (false);
 			time.enabled = false;
+			player.SetActive (false);
 		}
 
 	}
@@ -377,29 +379,29 @@ public class PanalManager : MonoBehaviour {
 	int i;
 	/// <summary>
 	/// "car" holds the chosen vehicle 1–5, and the mainCar index is car minus one, so car 3 uses
-	/// mainCar[2]. With no saved car, i becomes -1 and no car is activated.
+	/// mainCar[2]. With no saved car, car 1 is used.
 	/// </summary>
 	public void OpenCar(){
 
-		if (PlayerPrefs.GetInt("car")==1) {
+		if (PlayerPrefs.GetInt("car", 1)==1) {
 			mainCar[0].SetActive (true);
 		}
-		if (PlayerPrefs.GetInt("car")==2) {
+		if (PlayerPrefs.GetInt("car", 1)==2) {
 			mainCar[1].SetActive (true);
 		}
 
-		if (PlayerPrefs.GetInt("car")==3) {
+		if (PlayerPrefs.GetInt("car", 1)==3) {
 			mainCar[2].SetActive (true);
 		}
 
-		if (PlayerPrefs.GetInt("car")==4) {
+		if (PlayerPrefs.GetInt("car", 1)==4) {
 			mainCar[3].SetActive (true);
 		}
 
-		if (PlayerPrefs.GetInt("car")==5) {
+		if (PlayerPrefs.GetInt("car", 1)==5) {
 			mainCar[4].SetActive (true);
 		}
 
-		i = PlayerPrefs.GetInt("car") - 1;
+		i = PlayerPrefs.GetInt("car", 1) - 1;
 	}
 }

@@ -58,6 +58,7 @@ public class RotateAroundCar : MonoBehaviour {
 			}
 		}
 		transform.RotateAround (target.position, Vector3.up, 20 * Time.deltaTime);
+		x += 20 * Time.deltaTime;
 		
 	}
 

@@ -269,10 +269,9 @@ namespace UnityEngine {
 	public static class PlayerPrefs {
 		public static Dictionary<string, int> saved = new Dictionary<string, int> ();
 
-		public static int GetInt (string key) {
+		public static int GetInt (string key, int defaultValue = 0) {
 			int value;
-			saved.TryGetValue (key, out value);
-			return value;
+			return saved.TryGetValue (key, out value) ? value : defaultValue;
 		}
 
 		public static void SetInt (string key, int value) {

@@ -133,11 +133,12 @@ public class MenuTests : Play {
 		Do ("click garage nextTruck");
 		Expect ("-trucks[0] trucks[1] truckinfo[1] btnPre");
 		Assert.Equal ("1000", Get<Text> ("priz").text);
-		Do ("click garage nextTruck", "click garage nextTruck", "click garage nextTruck");
-		Expect ("trucks[4] -btnNext");
+		Do ("click garage nextTruck", "click garage nextTruck", "click garage nextTruck", "click garage nextTruck");
+		Expect ("trucks[5] -btnNext");
 		Assert.Equal ("Price:30000", Get<Text> ("priz_3").text);
+		Assert.Equal ("Price:50000", Get<Text> ("priz").text);
 		Do ("click garage preTruck");
-		Expect ("trucks[3] -trucks[4] btnNext");
+		Expect ("trucks[4] -trucks[5] btnNext");
 	}
 
 	[Fact]

@@ -14,6 +14,10 @@ public class StageTests : Play {
 		Transform car = Get<Transform> ("mainCar[1]"), start = Get<Transform> ("position_1[2]");
 		Assert.Equal (start.position.ToString (), car.position.ToString ());
 		Assert.Equal (start.eulerAngles.y, car.eulerAngles.y, 3);
+		PlayerPrefs.saved.Remove ("car");
+		Open ("Stage_1", "click manager OnPause");
+		Expect ("mainCar[0] pausemenu_panal -Player");
+		Assert.Equal (start.position.ToString (), Get<Transform> ("mainCar[0]").position.ToString ());
 	}
 
 	[Fact]
@@ -91,7 +95,7 @@ public class StageTests : Play {
 		Open (stage, "click manager levelcomplete");
 		Assert.Equal (6, PlayerPrefs.GetInt (key));
 		Assert.False (PlayerPrefs.HasKey ("un_lock"));
-		Expect ("LevelComplete -Play_panal Player");
+		Expect ("LevelComplete -Play_panal -Player");
 	}
 
 	[Fact]
@@ -115,16 +119,16 @@ public class StageTests : Play {
 	[Theory]
 	[InlineData ("Stage_2", "Restart_Night")]
 	[InlineData ("Stage_3", "Restart_Rain")]
-	public void RestartAtNightOrRainKeepsThePlayerAndShowsNoAd (string stage, string restart) {
+	public void RestartAtNightOrRainShowsNoAd (string stage, string restart) {
 		Open (stage, "click manager levelcomplete");
 		Time.timeScale = 0;
 		Do ("click manager " + restart);
 		Assert.Equal (1, Time.timeScale);
-		Expect ("LoadingImage -LevelComplete Play_panal Player");
+		Expect ("LoadingImage -LevelComplete Play_panal -Player");
 		Assert.DoesNotContain ("interstitial", log.ToString ());
 		Do ("wait 4.1");
 		Assert.Equal (stage, Scene);
-		Expect ("-LoadingImage");
+		Expect ("-LoadingImage Player");
 	}
 
 	[Fact]
@@ -186,7 +190,7 @@ public class StageTests : Play {
 		Do ("wait 0.98");
 		Assert.Equal (20, orbit.eulerAngles.y, 2);
 		Do ("touch 10 0");
-		Assert.Equal (10.4, orbit.eulerAngles.y, 2);
+		Assert.Equal (30.4, orbit.eulerAngles.y, 2);
 	}
 
 	[Fact]
