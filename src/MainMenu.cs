@@ -34,7 +34,6 @@ public class MainMenu : MonoBehaviour {
 		source = GetComponent<AudioSource> ();
 		// SoundOn and SoundOff act as a two-state toggle. The saved SoundValue (1 when none is
 		// saved) picks the button shown and sets the volume.
-		SoundOn.SetActive (false);
 		ali = PlayerPrefs.GetInt ("Ali");
 		SoundValue = PlayerPrefs.GetInt ("SoundValue", 1);
 		SoundOff.SetActive (SoundValue == 1);
