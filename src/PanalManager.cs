@@ -178,22 +178,22 @@ public class PanalManager : MonoBehaviour {
 	/// </summary>
 	public void levelcomplete(){
 		if (stage == 1) {
-			int score = PlayerPrefs.GetInt ("level");
-			PlayerPrefs.SetInt ("un_lock", score + 1);
+			int level = PlayerPrefs.GetInt ("level");
+			PlayerPrefs.SetInt ("un_lock", level + 1);
 			LevelComplete.SetActive (true);
 			Play_panal.SetActive (false);
 			time.enabled = false;
 			player.SetActive (false);
 		} else if (stage == 2) {
-			int score = PlayerPrefs.GetInt ("level");
-			PlayerPrefs.SetInt ("un_lock_Night", score + 1);
+			int level = PlayerPrefs.GetInt ("level");
+			PlayerPrefs.SetInt ("un_lock_Night", level + 1);
 			LevelComplete.SetActive (true);
 			Play_panal.SetActive (false);
 			time.enabled = false;
 			player.SetActive (false);
 		} else if (stage == 3) {
-			int score = PlayerPrefs.GetInt ("level");
-			PlayerPrefs.SetInt ("un_lock_Rain", score + 1);
+			int level = PlayerPrefs.GetInt ("level");
+			PlayerPrefs.SetInt ("un_lock_Rain", level + 1);
 			LevelComplete.SetActive (true);
 			Play_panal.SetActive (false);
 			time.enabled = false;
