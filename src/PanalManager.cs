@@ -50,8 +50,8 @@ public class PanalManager : MonoBehaviour {
     PlayLoadingBar bar;
 	// Use this for initialization
 	void Start () {
-        // OpenCar must run before open_level, because it sets i, the index open_level uses into
-        // mainCar.
+        // OpenCar must run before open_level, because it sets carIndex, the index open_level
+        // uses into mainCar.
         OpenCar();
         // "level" holds the 1-based level number. With no saved key it reads 0, and open_level
         // then activates no level.
@@ -318,65 +318,66 @@ public class PanalManager : MonoBehaviour {
 	}
 	/// <summary>
 	/// Activates the level object for level_loaded (1–10). It then copies the position and Euler
-	/// angles of position_1[level_loaded - 1] onto mainCar[i]. Values outside 1–10 change nothing.
+	/// angles of position_1[level_loaded - 1] onto mainCar[carIndex]. Values outside 1–10 change
+	/// nothing.
 	/// </summary>
 	public void open_level(){
 		
 			if (level_loaded==1){
 				level_1.SetActive (true);
-                mainCar[i].transform.position=new Vector3(position_1[0].transform.position.x, position_1[0].transform.position.y, position_1[0].transform.position.z);
-                mainCar[i].transform.eulerAngles = new Vector3(position_1[0].transform.eulerAngles.x, position_1[0].transform.eulerAngles.y, position_1[0].transform.eulerAngles.z);
+                mainCar[carIndex].transform.position=new Vector3(position_1[0].transform.position.x, position_1[0].transform.position.y, position_1[0].transform.position.z);
+                mainCar[carIndex].transform.eulerAngles = new Vector3(position_1[0].transform.eulerAngles.x, position_1[0].transform.eulerAngles.y, position_1[0].transform.eulerAngles.z);
             }
 			if (level_loaded==2){
                 level_2.SetActive (true);
-                mainCar[i].transform.position = new Vector3(position_1[1].transform.position.x, position_1[1].transform.position.y, position_1[1].transform.position.z);
-                mainCar[i].transform.eulerAngles = new Vector3(position_1[1].transform.eulerAngles.x, position_1[1].transform.eulerAngles.y, position_1[1].transform.eulerAngles.z);
+                mainCar[carIndex].transform.position = new Vector3(position_1[1].transform.position.x, position_1[1].transform.position.y, position_1[1].transform.position.z);
+                mainCar[carIndex].transform.eulerAngles = new Vector3(position_1[1].transform.eulerAngles.x, position_1[1].transform.eulerAngles.y, position_1[1].transform.eulerAngles.z);
             }
 			if (level_loaded ==3){
                 level_3.SetActive (true);
-                mainCar[i].transform.position = new Vector3(position_1[2].transform.position.x, position_1[2].transform.position.y, position_1[2].transform.position.z);
-                mainCar[i].transform.eulerAngles = new Vector3(position_1[2].transform.eulerAngles.x, position_1[2].transform.eulerAngles.y, position_1[2].transform.eulerAngles.z);
+                mainCar[carIndex].transform.position = new Vector3(position_1[2].transform.position.x, position_1[2].transform.position.y, position_1[2].transform.position.z);
+                mainCar[carIndex].transform.eulerAngles = new Vector3(position_1[2].transform.eulerAngles.x, position_1[2].transform.eulerAngles.y, position_1[2].transform.eulerAngles.z);
             }
 			if (level_loaded ==4){
                 level_4.SetActive (true);
-                mainCar[i].transform.position = new Vector3(position_1[3].transform.position.x, position_1[3].transform.position.y, position_1[3].transform.position.z);
-                mainCar[i].transform.eulerAngles = new Vector3(position_1[3].transform.eulerAngles.x, position_1[3].transform.eulerAngles.y, position_1[3].transform.eulerAngles.z);
+                mainCar[carIndex].transform.position = new Vector3(position_1[3].transform.position.x, position_1[3].transform.position.y, position_1[3].transform.position.z);
+                mainCar[carIndex].transform.eulerAngles = new Vector3(position_1[3].transform.eulerAngles.x, position_1[3].transform.eulerAngles.y, position_1[3].transform.eulerAngles.z);
             }
 			if (level_loaded ==5){
                 level_5.SetActive (true);
-                mainCar[i].transform.position = new Vector3(position_1[4].transform.position.x, position_1[4].transform.position.y, position_1[4].transform.position.z);
-                mainCar[i].transform.eulerAngles = new Vector3(position_1[4].transform.eulerAngles.x, position_1[4].transform.eulerAngles.y, position_1[4].transform.eulerAngles.z);
+                mainCar[carIndex].transform.position = new Vector3(position_1[4].transform.position.x, position_1[4].transform.position.y, position_1[4].transform.position.z);
+                mainCar[carIndex].transform.eulerAngles = new Vector3(position_1[4].transform.eulerAngles.x, position_1[4].transform.eulerAngles.y, position_1[4].transform.eulerAngles.z);
             }
 			if (level_loaded ==6){
                 level_6.SetActive (true);
-                mainCar[i].transform.position = new Vector3(position_1[5].transform.position.x, position_1[5].transform.position.y, position_1[5].transform.position.z);
-                mainCar[i].transform.eulerAngles = new Vector3(position_1[5].transform.eulerAngles.x, position_1[5].transform.eulerAngles.y, position_1[5].transform.eulerAngles.z);
+                mainCar[carIndex].transform.position = new Vector3(position_1[5].transform.position.x, position_1[5].transform.position.y, position_1[5].transform.position.z);
+                mainCar[carIndex].transform.eulerAngles = new Vector3(position_1[5].transform.eulerAngles.x, position_1[5].transform.eulerAngles.y, position_1[5].transform.eulerAngles.z);
             }
 			if (level_loaded ==7){
                 level_7.SetActive (true);
-                mainCar[i].transform.position = new Vector3(position_1[6].transform.position.x, position_1[6].transform.position.y, position_1[6].transform.position.z);
-                mainCar[i].transform.eulerAngles = new Vector3(position_1[6].transform.eulerAngles.x, position_1[6].transform.eulerAngles.y, position_1[6].transform.eulerAngles.z);
+                mainCar[carIndex].transform.position = new Vector3(position_1[6].transform.position.x, position_1[6].transform.position.y, position_1[6].transform.position.z);
+                mainCar[carIndex].transform.eulerAngles = new Vector3(position_1[6].transform.eulerAngles.x, position_1[6].transform.eulerAngles.y, position_1[6].transform.eulerAngles.z);
             }
 			if (level_loaded ==8){
                 level_8.SetActive (true);
-                mainCar[i].transform.position = new Vector3(position_1[7].transform.position.x, position_1[7].transform.position.y, position_1[7].transform.position.z);
-                mainCar[i].transform.eulerAngles = new Vector3(position_1[7].transform.eulerAngles.x, position_1[7].transform.eulerAngles.y, position_1[7].transform.eulerAngles.z);
+                mainCar[carIndex].transform.position = new Vector3(position_1[7].transform.position.x, position_1[7].transform.position.y, position_1[7].transform.position.z);
+                mainCar[carIndex].transform.eulerAngles = new Vector3(position_1[7].transform.eulerAngles.x, position_1[7].transform.eulerAngles.y, position_1[7].transform.eulerAngles.z);
             }
 			if (level_loaded ==9){
                 level_9.SetActive (true);
-                mainCar[i].transform.position = new Vector3(position_1[8].transform.position.x, position_1[8].transform.position.y, position_1[8].transform.position.z);
-                mainCar[i].transform.eulerAngles = new Vector3(position_1[8].transform.eulerAngles.x, position_1[8].transform.eulerAngles.y, position_1[8].transform.eulerAngles.z);
+                mainCar[carIndex].transform.position = new Vector3(position_1[8].transform.position.x, position_1[8].transform.position.y, position_1[8].transform.position.z);
+                mainCar[carIndex].transform.eulerAngles = new Vector3(position_1[8].transform.eulerAngles.x, position_1[8].transform.eulerAngles.y, position_1[8].transform.eulerAngles.z);
             }
 			if (level_loaded ==10){
                 level_10.SetActive (true);
-                mainCar[i].transform.position = new Vector3(position_1[9].transform.position.x, position_1[9].transform.position.y, position_1[9].transform.position.z);
-                mainCar[i].transform.eulerAngles = new Vector3(position_1[9].transform.eulerAngles.x, position_1[9].transform.eulerAngles.y, position_1[9].transform.eulerAngles.z);
+                mainCar[carIndex].transform.position = new Vector3(position_1[9].transform.position.x, position_1[9].transform.position.y, position_1[9].transform.position.z);
+                mainCar[carIndex].transform.eulerAngles = new Vector3(position_1[9].transform.eulerAngles.x, position_1[9].transform.eulerAngles.y, position_1[9].transform.eulerAngles.z);
             }
 
 			
 	}
 	public GameObject[] mainCar;
-	int i;
+	int carIndex;
 	/// <summary>
 	/// "car" holds the chosen vehicle 1–5, and the mainCar index is car minus one, so car 3 uses
 	/// mainCar[2]. With no saved car, car 1 is used.
@@ -402,6 +403,6 @@ public class PanalManager : MonoBehaviour {
 			mainCar[4].SetActive (true);
 		}
 
-		i = PlayerPrefs.GetInt("car", 1) - 1;
+		carIndex = PlayerPrefs.GetInt("car", 1) - 1;
 	}
 }
