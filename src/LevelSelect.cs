@@ -52,7 +52,7 @@ public class LevelSelect : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Must run before LockOrUnlockCheck so that "un_lock" exists when it is read.
-		initlizePlayerPrafrance ();
+		initializePlayerPrefs ();
 		LockOrUnlockCheck ();
 		source = GetComponent<AudioSource> ();
 
@@ -295,7 +295,7 @@ public class LevelSelect : MonoBehaviour {
 	/// <summary>
 	/// Sets "un_lock" to 1 on first run only, so level 1 is always open and saved progress is kept.
 	/// </summary>
-	void initlizePlayerPrafrance()
+	void initializePlayerPrefs()
 	{
 		if (!PlayerPrefs.HasKey ("un_lock")) {
 			PlayerPrefs.SetInt ("un_lock",1);
